@@ -1,0 +1,12 @@
+namespace System.Net
+{
+    public static class SecurityProtocolTypeExtensions
+    {
+		/// <summary>
+		/// Constants, so uses are fixed at compile time against SecurityProtocolType values.
+		/// </summary>
+		public const SecurityProtocolType Tls12 = SecurityProtocolType.Tls12;
+		public const SecurityProtocolType Tls11 = SecurityProtocolType.Tls11;
+		public const SecurityProtocolType SystemDefault = SecurityProtocolType.SystemDefault;
+    }
+}
