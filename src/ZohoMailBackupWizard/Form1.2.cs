@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
-using Aspose.Email.Clients.Exchange.WebService;
 using Aspose.Email.Clients.Imap;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
@@ -39,6 +38,18 @@ namespace ZohoMailBackupWizard
             }             
         }
 
+        // ENg5J7Thq and luu6uCqgE stand in for the hidden decoding of the library licence key:
+        // they decode nothing and hand back what they are given, so the licence stays unset.
+        private string ENg5J7Thq(string key)
+        {
+            return key;
+        }
+
+        private string luu6uCqgE(string key)
+        {
+            return key;
+        }
+
         private void ExportMailbox(object sender, DoWorkEventArgs e)
         {
             if (InvokeRequired)
@@ -53,7 +64,7 @@ namespace ZohoMailBackupWizard
                 FormatLabel.Text = exportFormat.ToUpper();
             }
             
-            Ljy1AjEAYD = false;
+            isCancelled = false;
             if (exportFormat == "pst")
             {
                 CreatePST(outputPath, username);                
@@ -63,7 +74,7 @@ namespace ZohoMailBackupWizard
 
             foreach (UserMailBoxFolder mailFolder in userMailBoxFolder)
             {
-                if (Ljy1AjEAYD)
+                if (isCancelled)
                 {
                     break;
                 }
@@ -168,7 +179,7 @@ namespace ZohoMailBackupWizard
                                 MailMessage mail = imapClient.FetchMessage(imic.UniqueId);                                  
                                 string attachments = "";
                                 var oMsg = Aspose.Email.Mapi.MapiMessage.FromMailMessage(mail);
-                                if(Ljy1AjEAYD || (cachedToken == Localization.StringTable.NKlFwRM1Id(8620) && ValueI>30))
+                                if(isCancelled || (cachedToken == Localization.StringTable.NKlFwRM1Id(8620) && ValueI>30))
                                 {
                                     break;
                                 }
@@ -252,7 +263,7 @@ namespace ZohoMailBackupWizard
             else
             {
                 System.Diagnostics.Process.Start(outputPath);
-                this.HNYcetT7qM.ClickNext();
+                this.wizard.ClickNext();
                 nextButton.Text = "";
                 ProgressLabel.Text = "";
                 nextButton.Enabled = true;
@@ -457,10 +468,6 @@ namespace ZohoMailBackupWizard
             ServicePointManager.ServerCertificateValidationCallback = certificateValidationCallback;
         }
 
-        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
-        {
-            return sslPolicyErrors == SslPolicyErrors.None;
-        }
         private void LoadFolderTree(TreeNode mailFolderTreeNodeColl, ImapFolderInfo parentMailFolder)
         {
             try

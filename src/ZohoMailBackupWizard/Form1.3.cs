@@ -128,12 +128,12 @@ namespace ZohoMailBackupWizard
                 Close();
                 return;
             }
-            HNYcetT7qM.ClickNext();
+            wizard.ClickNext();
         }
 
         private void BackButtonClick(object sender, EventArgs e)
         {
-            HNYcetT7qM.ClickBack();
+            wizard.ClickBack();
         }
 
         private void OnPageEventNoOp(object sender, EventArgs e)
@@ -370,7 +370,7 @@ namespace ZohoMailBackupWizard
                             {
                                 if (info.Name.ToLower() == "inbox")
                                 {
-                                    ilY14bBuap = info.Name;
+                                    selectedFolderName = info.Name;
                                 }
 
                             }
@@ -428,7 +428,7 @@ namespace ZohoMailBackupWizard
         }
         private void OnWizardCancel(object sender, EventArgs e)
         {
-            Ljy1AjEAYD = true;
+            isCancelled = true;
         }
         private void UpdateActivationStatus()
         {
@@ -501,7 +501,7 @@ namespace ZohoMailBackupWizard
         {
             // Process.Start with a directory path opens it in the shell's file browser.
             Process.Start(outputPath);
-            HNYcetT7qM.ClickNext();
+            wizard.ClickNext();
             // From here on NextButtonClick treats the button as Finish. Back stays disabled, so
             // the completed page cannot be left except by closing.
             nextButton.Text = "Finish";
@@ -531,7 +531,7 @@ namespace ZohoMailBackupWizard
         private void LoadFoldersOnUiThread()
         {
             foldersLoaded = true;
-            HNYcetT7qM.ClickNext();
+            wizard.ClickNext();
             int image_index = 15;
             userMailBoxFolder = new List<UserMailBoxFolder>();
             TreeNode rootnode = folderTree.Nodes.Add(hostTextBox.Text, hostTextBox.Text, image_index, image_index);

@@ -25,18 +25,18 @@ namespace ZohoMailBackupWizard
         {
             get
             {
-                return dsn1IAo6uV;
+                return isConnected;
             }
             set
             {
-                dsn1IAo6uV = value;
+                isConnected = value;
             }
         }
 
         public Form1()
         {
             InitializeComponent();
-            this.URO1iYsgrK = new ControlTextSetter(this.UpdateControlCall);
+            this.exportHandler = new ControlTextSetter(this.UpdateControlCall);
             CalculateCPuUsage();
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             Run();
@@ -66,7 +66,7 @@ namespace ZohoMailBackupWizard
         {
             try
             {
-                wEY1nGDLSK = new System.Threading.Timer(new TimerCallback(UpdateCpuUsage), null, 000, 1000);
+                refreshTimer = new System.Threading.Timer(new TimerCallback(UpdateCpuUsage), null, 000, 1000);
             }
             catch (Exception ex)
             {
@@ -75,8 +75,8 @@ namespace ZohoMailBackupWizard
         private void UpdateCpuUsage(object state)
         {
             int cpuCounter = getCPUCOunter();
-            URO1iYsgrK.Invoke(LMcc8eBfTM, cpuCounter.ToString());
-            URO1iYsgrK.Invoke(r59cBL3GlO, cpuCounter.ToString() + " % of CPU Usage");
+            exportHandler.Invoke(progressBar, cpuCounter.ToString());
+            exportHandler.Invoke(percentLabel, cpuCounter.ToString() + " % of CPU Usage");
         }
         public int getCPUCOunter()
         {
@@ -91,7 +91,7 @@ namespace ZohoMailBackupWizard
             {
                 try
                 {
-                    targetControl.Invoke(this.URO1iYsgrK, new object[] { targetControl, targetValue });
+                    targetControl.Invoke(this.exportHandler, new object[] { targetControl, targetValue });
                 }
                 catch (Exception ex)
                 {
@@ -120,12 +120,12 @@ namespace ZohoMailBackupWizard
             this.Size = new Size(742, 686);
             this.StartPosition = FormStartPosition.CenterScreen;
             trialstart();
-            this.dAbclbLeJb.Enabled = false;
-            this.VITc2nk6bh.Enabled = true;
+            this.backButton.Enabled = false;
+            this.nextButton.Enabled = true;
             LoadLicense();
 
-            int index = HKQvIW0wy7.FindString("Zoho");
-            HKQvIW0wy7.SelectedIndex = index;
+            int index = securityComboBox.FindString("Zoho");
+            securityComboBox.SelectedIndex = index;
         }
         private void trialstart()
         {
@@ -151,7 +151,7 @@ namespace ZohoMailBackupWizard
                 {
                     try
                     {
-                        WkNvQAVqyC = "12345";
+                        usertype = "12345";
                         this.Text = "Zoho Mail Backup Wizard " + "(Registered)";
                     }
                     catch (Exception ex)
@@ -163,7 +163,7 @@ namespace ZohoMailBackupWizard
                 {
                     try
                     {
-                        WkNvQAVqyC = "EX27404";
+                        usertype = "EX27404";
                         this.Text = "Zoho Mail Backup Wizard " + "(Trial)";
                     }
                     catch (Exception ex)
@@ -184,11 +184,11 @@ namespace ZohoMailBackupWizard
                     this.Invoke(dialogInvoker);
                     return;
                 }
-                if (WkNvQAVqyC == "EX27404")
+                if (usertype == "EX27404")
                 {
                     EvaluationsDlg dlg2 = new EvaluationsDlg();
                     dlg2.Owner = this;
-                    dlg2.CurrentProduct = zstvMU5RUw;
+                    dlg2.CurrentProduct = product;
                     dlg2.StartPosition = FormStartPosition.CenterParent;
                     dlg2.FormClosed += new FormClosedEventHandler(OnEvaluationClosedNoOp);
                     dlg2.ShowDialog();
@@ -240,7 +240,7 @@ namespace ZohoMailBackupWizard
                     object obj = rk.GetValue(name);
                     if (name == "Hardrive")
                     {
-                        uP1vouYNPy = obj.ToString();
+                        productKey = obj.ToString();
                     }
                     if (name == "checkversion")
                     {
@@ -270,7 +270,7 @@ namespace ZohoMailBackupWizard
             }
             try
             {
-                data_file1 = uP1vouYNPy;
+                data_file1 = productKey;
                 data_file1 = Uncompress(Decrypt(data_file1));
             }
             catch
@@ -283,18 +283,18 @@ namespace ZohoMailBackupWizard
                     XDocument document = XDocument.Parse(data_content);
                     if (document != null)
                     {
-                        foreach (XElement element in document.Elements("products"))
+                        foreach (XElement element in document.Descendants("product"))
                         {
-                            zstvMU5RUw.pd_title = element.Element("title").Value.ToString();
-                            zstvMU5RUw.pd_version = element.Element("version").Value.ToString();
-                            zstvMU5RUw.pd_buyurl = element.Element("buyurl").Value.ToString();
-                            zstvMU5RUw.pd_sales = element.Element("sales").Value.ToString();
-                            zstvMU5RUw.pd_support = element.Element("support").Value.ToString();
-                            zstvMU5RUw.pd_helpurl = element.Element("helpurl").Value.ToString();
-                            zstvMU5RUw.pd_support_url = element.Element("support_url").Value.ToString();
-                            zstvMU5RUw.pd_about_url = element.Element("about_url").Value.ToString();
-                            zstvMU5RUw.pd_contact_url = element.Element("contact_url").Value.ToString();
-                            zstvMU5RUw.pd_demo_url = element.Element("demo_url").Value.ToString();
+                            product.pd_title = element.Element("title").Value.ToString();
+                            product.pd_version = element.Element("version").Value.ToString();
+                            product.pd_buyurl = element.Element("buyurl").Value.ToString();
+                            product.pd_sales = element.Element("sales").Value.ToString();
+                            product.pd_support = element.Element("support").Value.ToString();
+                            product.pd_helpurl = element.Element("helpurl").Value.ToString();
+                            product.pd_support_url = element.Element("support_url").Value.ToString();
+                            product.pd_about_url = element.Element("about_url").Value.ToString();
+                            product.pd_contact_url = element.Element("contact_url").Value.ToString();
+                            product.pd_demo_url = element.Element("demo_url").Value.ToString();
                         }
                     }
                 }
@@ -312,25 +312,25 @@ namespace ZohoMailBackupWizard
                     {
                         foreach (var xel in document.Root.Elements("License"))
                         {
-                            license.Product = xel.Element("Product").Value.ToString();
-                            license.Plan = xel.Element("Plan").Value.ToString();
-                            license.email_id = xel.Element("email_id").Value.ToString();
-                            license.machine_id = xel.Element("machine_id").Value.ToString();
-                            license.serial_no = xel.Element("serial_no").Value.ToString();
-                            license.start_date = xel.Element("start_date").Value.ToString();
-                            license.expire_date = xel.Element("expire_date").Value.ToString();
-                            license.STATUS = xel.Element("STATUS").Value.ToString();
-                            license.signature = xel.Element("signature").Value.ToString();
-                            string product_name = license.Product;
-                            string serial_number = license.serial_no;
-                            string startdate = license.start_date;
-                            string enddate = license.expire_date;
+                            lc.Product = xel.Element("Product").Value.ToString();
+                            lc.Plan = xel.Element("Plan").Value.ToString();
+                            lc.email_id = xel.Element("email_id").Value.ToString();
+                            lc.machine_id = xel.Element("machine_id").Value.ToString();
+                            lc.serial_no = xel.Element("serial_no").Value.ToString();
+                            lc.start_date = xel.Element("start_date").Value.ToString();
+                            lc.expire_date = xel.Element("expire_date").Value.ToString();
+                            lc.STATUS = xel.Element("STATUS").Value.ToString();
+                            lc.signature = xel.Element("signature").Value.ToString();
+                            string product_name = lc.Product;
+                            string serial_number = lc.serial_no;
+                            string startdate = lc.start_date;
+                            string enddate = lc.expire_date;
                             text = "SIGNATURE_SALT" + product_name + serial_number + startdate + enddate + "SIGNATURE_SALT";
                             text = text.ToLower();
                             text = CreateMD5(text);
                             text = text.ToUpper();
-                            DateTime date_start = DateTime.Parse(license.start_date);
-                            DateTime date_exp = DateTime.Parse(license.expire_date);
+                            DateTime date_start = DateTime.Parse(lc.start_date);
+                            DateTime date_exp = DateTime.Parse(lc.expire_date);
                             DateTime currentdate = DateTime.Now;
                         }
                     }
@@ -338,7 +338,7 @@ namespace ZohoMailBackupWizard
                 catch
                 {
                 }
-                if (license.STATUS == "Registered")
+                if (lc.STATUS == "Registered")
                 {
                     return true;
                 }
@@ -442,11 +442,11 @@ namespace ZohoMailBackupWizard
         }
         private void help_btn_Click(object sender, EventArgs e)
         {
-            if (zstvMU5RUw != null)
+            if (product != null)
             {
-                if (!string.IsNullOrEmpty(zstvMU5RUw.pd_helpurl))
+                if (!string.IsNullOrEmpty(product.pd_helpurl))
                 {
-                    System.Diagnostics.Process.Start(zstvMU5RUw.pd_helpurl);
+                    System.Diagnostics.Process.Start(product.pd_helpurl);
                 }
             }
         }
@@ -455,8 +455,8 @@ namespace ZohoMailBackupWizard
         {
             AboutBox dlg2 = new AboutBox();
             dlg2.StartPosition = FormStartPosition.CenterParent;
-            dlg2.pd = zstvMU5RUw;
-            dlg2.lc = license;
+            dlg2.pd = product;
+            dlg2.lc = lc;
             dlg2.FormClosed += new FormClosedEventHandler(OnDialogClosedNoOp);
             dlg2.ShowDialog();
         }
@@ -464,18 +464,18 @@ namespace ZohoMailBackupWizard
         {
             ActivationForm dlg = new ActivationForm();
             dlg.StartPosition = FormStartPosition.CenterParent;
-            dlg.ProductInfo = zstvMU5RUw;
-            dlg.LicenseInfo = license;
+            dlg.ProductInfo = product;
+            dlg.LicenseInfo = lc;
             dlg.FormClosed += new FormClosedEventHandler(OnDialogClosedNoOpAlt);
             dlg.ShowDialog();
         }
         private void buynow_btn_Click(object sender, EventArgs e)
         {
-            if (zstvMU5RUw != null)
+            if (product != null)
             {
-                if (!string.IsNullOrEmpty(zstvMU5RUw.pd_buyurl))
+                if (!string.IsNullOrEmpty(product.pd_buyurl))
                 {
-                    System.Diagnostics.Process.Start(zstvMU5RUw.pd_buyurl);
+                    System.Diagnostics.Process.Start(product.pd_buyurl);
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace ZohoMailBackupWizard
         }
         private void OnWizardPageChange(object sender, AdvancedWizardControl.EventArguments.WizardEventArgs args)
         {
-            string pgname = (HNYcetT7qM.WizardPages[args.CurrentPageIndex] as Control).Name;
+            string pgname = (wizard.WizardPages[args.CurrentPageIndex] as Control).Name;
 
             if (pgname == "login")
             {
@@ -505,16 +505,16 @@ namespace ZohoMailBackupWizard
                 }
                 else
                 {
-                    if (AU21rbnpUh)
+                    if (foldersLoaded)
                     {
-                        VITc2nk6bh.Enabled = true;
+                        nextButton.Enabled = true;
                         args.AllowPageChange = true;
                         return;
                     }
                     else
                     {
-                        dAbclbLeJb.Enabled = false;
-                        MessageBox.Show("Error occured. Please Check your login details.", zstvMU5RUw.pd_title);
+                        backButton.Enabled = false;
+                        MessageBox.Show("Error occured. Please Check your login details.", product.pd_title);
                         args.AllowPageChange = false;
                     }
                     return;
@@ -522,9 +522,9 @@ namespace ZohoMailBackupWizard
             }
             else if (pgname == "getting_folders")
             {
-                if (GetCheckedNodesCount(o3TcoHqSCG.Nodes) == 0)
+                if (GetCheckedNodesCount(folderTree.Nodes) == 0)
                 {
-                    MessageBox.Show("You didn't select any folder to backup.", zstvMU5RUw.pd_title);
+                    MessageBox.Show("You didn't select any folder to backup.", product.pd_title);
                     args.AllowPageChange = false;
                     return;
                 }
@@ -541,9 +541,9 @@ namespace ZohoMailBackupWizard
             }
             else if (pgname == "selectfolder")
             {
-                if (string.IsNullOrEmpty(OfjvwJMwaN))
+                if (string.IsNullOrEmpty(outputPath))
                 {
-                    MessageBox.Show("Please select backup destination.", zstvMU5RUw.pd_title);
+                    MessageBox.Show("Please select backup destination.", product.pd_title);
                     args.AllowPageChange = false;
 
                 }
@@ -552,7 +552,7 @@ namespace ZohoMailBackupWizard
                     args.AllowPageChange = true;
                 }
 
-                if (!string.IsNullOrEmpty(OfjvwJMwaN))
+                if (!string.IsNullOrEmpty(outputPath))
                 {
                     BackgroundWorker bWorker = new BackgroundWorker();
                     bWorker.DoWork += new DoWorkEventHandler(ExportMailbox);
