@@ -107,8 +107,8 @@ namespace ZohoMailBackupWizard
         private string logFile;
         private string cachedToken;
         private string lastError;
-        public Lisense lc;
-        private Product product;
+        public Lisense lc = new Lisense();
+        private Product product = new Product();
         private string serialNumber;
         private string productKey;
         private string activationCode;
@@ -162,6 +162,9 @@ namespace ZohoMailBackupWizard
         private string statusMessage;
         private bool isAborted;
         private bool isSaved;
+        private string ovevRwytpi = @"Software\ZohoMailBackupWizard";
+        private string OpFv0F0Pji = "checkversion.xml";
+        private System.Net.Security.RemoteCertificateValidationCallback certificateValidationCallback;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -175,6 +178,555 @@ namespace ZohoMailBackupWizard
             }
             base.Dispose(disposing);
         }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.wizard = new AdvancedWizardControl.Wizard.AdvancedWizard();
+            this.loginPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.advancedGroup = new System.Windows.Forms.GroupBox();
+            this.userLabel = new System.Windows.Forms.Label();
+            this.hostTextBox = new System.Windows.Forms.TextBox();
+            this.passwordLabel = new System.Windows.Forms.Label();
+            this.passwordTextBox = new System.Windows.Forms.TextBox();
+            this.loginLabel = new System.Windows.Forms.Label();
+            this.securityComboBox = new System.Windows.Forms.ComboBox();
+            this.serverLabel = new System.Windows.Forms.Label();
+            this.domainTextBox = new System.Windows.Forms.TextBox();
+            this.hostLabel = new System.Windows.Forms.Label();
+            this.passwordTextBox2 = new System.Windows.Forms.TextBox();
+            this.connectButton = new System.Windows.Forms.Button();
+            this.connectionStatusLabel = new System.Windows.Forms.Label();
+            this.StatusLabel = new System.Windows.Forms.Label();
+            this.folderPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.folderTree = new System.Windows.Forms.TreeView();
+            this.iconList = new System.Windows.Forms.ImageList(this.components);
+            this.folderLabel = new System.Windows.Forms.Label();
+            this.optionsPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.optionsLabel = new System.Windows.Forms.Label();
+            this.exchangeRadio = new System.Windows.Forms.RadioButton();
+            this.imapRadio = new System.Windows.Forms.RadioButton();
+            this.pstRadio = new System.Windows.Forms.RadioButton();
+            this.officeRadio = new System.Windows.Forms.RadioButton();
+            this.fullBackupRadio = new System.Windows.Forms.RadioButton();
+            this.partialBackupRadio = new System.Windows.Forms.RadioButton();
+            this.emailLabel = new System.Windows.Forms.Label();
+            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.browseButton = new System.Windows.Forms.Button();
+            this.progressPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.progressLabel = new System.Windows.Forms.Label();
+            this.CurrentFolderLabel = new System.Windows.Forms.Label();
+            this.ProgressLabel = new System.Windows.Forms.Label();
+            this.ProgressBar = new System.Windows.Forms.ProgressBar();
+            this.OutputPathLabel = new System.Windows.Forms.Label();
+            this.FormatLabel = new System.Windows.Forms.Label();
+            this.summaryPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
+            this.finishedLabel = new System.Windows.Forms.Label();
+            this.buttonPanel = new System.Windows.Forms.Panel();
+            this.backButton = new System.Windows.Forms.Button();
+            this.nextButton = new System.Windows.Forms.Button();
+            this.footerPanel = new System.Windows.Forms.Panel();
+            this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.percentLabel = new System.Windows.Forms.Label();
+            this.menuStrip.SuspendLayout();
+            this.wizard.SuspendLayout();
+            this.loginPage.SuspendLayout();
+            this.advancedGroup.SuspendLayout();
+            this.folderPage.SuspendLayout();
+            this.optionsPage.SuspendLayout();
+            this.progressPage.SuspendLayout();
+            this.summaryPage.SuspendLayout();
+            this.buttonPanel.SuspendLayout();
+            this.footerPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolsMenuItem,
+            this.helpMenuItem});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(726, 24);
+            this.menuStrip.TabIndex = 0;
+            // 
+            // toolsMenuItem
+            // 
+            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.settingsMenuItem,
+            this.saveMenuItem});
+            this.toolsMenuItem.Name = "toolsMenuItem";
+            this.toolsMenuItem.Text = "&Tools";
+            // 
+            // settingsMenuItem
+            // 
+            this.settingsMenuItem.Name = "settingsMenuItem";
+            this.settingsMenuItem.Text = "&Register...";
+            this.settingsMenuItem.Click += new System.EventHandler(this.RegisterLink_Click);
+            // 
+            // saveMenuItem
+            // 
+            this.saveMenuItem.Name = "saveMenuItem";
+            this.saveMenuItem.Text = "&Buy Now";
+            this.saveMenuItem.Click += new System.EventHandler(this.buynow_btn_Click);
+            // 
+            // helpMenuItem
+            // 
+            this.helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openMenuItem,
+            this.aboutMenuItem});
+            this.helpMenuItem.Name = "helpMenuItem";
+            this.helpMenuItem.Text = "&Help";
+            // 
+            // openMenuItem
+            // 
+            this.openMenuItem.Name = "openMenuItem";
+            this.openMenuItem.Text = "&Help Topics";
+            this.openMenuItem.Click += new System.EventHandler(this.help_btn_Click);
+            // 
+            // aboutMenuItem
+            // 
+            this.aboutMenuItem.Name = "aboutMenuItem";
+            this.aboutMenuItem.Text = "&About";
+            this.aboutMenuItem.Click += new System.EventHandler(this.about_btn_Click);
+            // 
+            // wizard
+            // 
+            this.wizard.Controls.Add(this.loginPage);
+            this.wizard.Controls.Add(this.folderPage);
+            this.wizard.Controls.Add(this.optionsPage);
+            this.wizard.Controls.Add(this.progressPage);
+            this.wizard.Controls.Add(this.summaryPage);
+            this.wizard.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wizard.Location = new System.Drawing.Point(0, 24);
+            this.wizard.Name = "wizard";
+            this.wizard.Size = new System.Drawing.Size(726, 543);
+            this.wizard.TabIndex = 1;
+            this.wizard.WizardPages.Add(this.loginPage);
+            this.wizard.WizardPages.Add(this.folderPage);
+            this.wizard.WizardPages.Add(this.optionsPage);
+            this.wizard.WizardPages.Add(this.progressPage);
+            this.wizard.WizardPages.Add(this.summaryPage);
+            this.wizard.PageChanging += new System.EventHandler<AdvancedWizardControl.EventArguments.WizardEventArgs>(this.OnWizardPageChange);
+            this.wizard.Cancel += new System.EventHandler(this.OnWizardCancel);
+            // 
+            // loginPage
+            // 
+            this.loginPage.Controls.Add(this.advancedGroup);
+            this.loginPage.Controls.Add(this.connectionStatusLabel);
+            this.loginPage.Controls.Add(this.StatusLabel);
+            this.loginPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.loginPage.Name = "login";
+            this.loginPage.TabIndex = 0;
+            // 
+            // advancedGroup
+            // 
+            this.advancedGroup.Controls.Add(this.userLabel);
+            this.advancedGroup.Controls.Add(this.hostTextBox);
+            this.advancedGroup.Controls.Add(this.passwordLabel);
+            this.advancedGroup.Controls.Add(this.passwordTextBox);
+            this.advancedGroup.Controls.Add(this.loginLabel);
+            this.advancedGroup.Controls.Add(this.securityComboBox);
+            this.advancedGroup.Controls.Add(this.serverLabel);
+            this.advancedGroup.Controls.Add(this.domainTextBox);
+            this.advancedGroup.Controls.Add(this.hostLabel);
+            this.advancedGroup.Controls.Add(this.passwordTextBox2);
+            this.advancedGroup.Controls.Add(this.connectButton);
+            this.advancedGroup.Location = new System.Drawing.Point(20, 20);
+            this.advancedGroup.Name = "advancedGroup";
+            this.advancedGroup.Size = new System.Drawing.Size(660, 230);
+            this.advancedGroup.TabIndex = 0;
+            this.advancedGroup.TabStop = false;
+            this.advancedGroup.Text = "Mail account";
+            // 
+            // userLabel
+            // 
+            this.userLabel.Location = new System.Drawing.Point(20, 33);
+            this.userLabel.Name = "userLabel";
+            this.userLabel.Size = new System.Drawing.Size(110, 20);
+            this.userLabel.Text = "Email address:";
+            // 
+            // hostTextBox
+            // 
+            this.hostTextBox.Location = new System.Drawing.Point(140, 30);
+            this.hostTextBox.Name = "hostTextBox";
+            this.hostTextBox.Size = new System.Drawing.Size(300, 20);
+            this.hostTextBox.TabIndex = 0;
+            // 
+            // passwordLabel
+            // 
+            this.passwordLabel.Location = new System.Drawing.Point(20, 68);
+            this.passwordLabel.Name = "passwordLabel";
+            this.passwordLabel.Size = new System.Drawing.Size(110, 20);
+            this.passwordLabel.Text = "Password:";
+            // 
+            // passwordTextBox
+            // 
+            this.passwordTextBox.Location = new System.Drawing.Point(140, 65);
+            this.passwordTextBox.Name = "passwordTextBox";
+            this.passwordTextBox.Size = new System.Drawing.Size(300, 20);
+            this.passwordTextBox.TabIndex = 1;
+            this.passwordTextBox.UseSystemPasswordChar = true;
+            // 
+            // loginLabel
+            // 
+            this.loginLabel.Location = new System.Drawing.Point(20, 103);
+            this.loginLabel.Name = "loginLabel";
+            this.loginLabel.Size = new System.Drawing.Size(110, 20);
+            this.loginLabel.Text = "Security:";
+            // 
+            // securityComboBox
+            // 
+            this.securityComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.securityComboBox.Items.AddRange(new object[] {
+            "Always",
+            "None",
+            "StartTLS",
+            "SSL3",
+            "SSL2"});
+            this.securityComboBox.Location = new System.Drawing.Point(140, 100);
+            this.securityComboBox.Name = "securityComboBox";
+            this.securityComboBox.Size = new System.Drawing.Size(300, 21);
+            this.securityComboBox.TabIndex = 2;
+            // 
+            // serverLabel
+            // 
+            this.serverLabel.Location = new System.Drawing.Point(20, 138);
+            this.serverLabel.Name = "serverLabel";
+            this.serverLabel.Size = new System.Drawing.Size(110, 20);
+            this.serverLabel.Text = "IMAP server:";
+            // 
+            // domainTextBox
+            // 
+            this.domainTextBox.Location = new System.Drawing.Point(140, 135);
+            this.domainTextBox.Name = "domainTextBox";
+            this.domainTextBox.Size = new System.Drawing.Size(300, 20);
+            this.domainTextBox.TabIndex = 3;
+            // 
+            // hostLabel
+            // 
+            this.hostLabel.Location = new System.Drawing.Point(20, 173);
+            this.hostLabel.Name = "hostLabel";
+            this.hostLabel.Size = new System.Drawing.Size(110, 20);
+            this.hostLabel.Text = "Port:";
+            // 
+            // passwordTextBox2
+            // 
+            this.passwordTextBox2.Location = new System.Drawing.Point(140, 170);
+            this.passwordTextBox2.Name = "passwordTextBox2";
+            this.passwordTextBox2.Size = new System.Drawing.Size(100, 20);
+            this.passwordTextBox2.TabIndex = 4;
+            // 
+            // connectButton
+            // 
+            this.connectButton.Location = new System.Drawing.Point(460, 166);
+            this.connectButton.Name = "connectButton";
+            this.connectButton.Size = new System.Drawing.Size(100, 28);
+            this.connectButton.TabIndex = 5;
+            this.connectButton.Text = "Connect";
+            this.connectButton.Click += new System.EventHandler(this.ValidateAndConnect);
+            // 
+            // connectionStatusLabel
+            // 
+            this.connectionStatusLabel.Location = new System.Drawing.Point(20, 265);
+            this.connectionStatusLabel.Name = "connectionStatusLabel";
+            this.connectionStatusLabel.Size = new System.Drawing.Size(660, 20);
+            // 
+            // StatusLabel
+            // 
+            this.StatusLabel.Location = new System.Drawing.Point(20, 290);
+            this.StatusLabel.Name = "StatusLabel";
+            this.StatusLabel.Size = new System.Drawing.Size(660, 40);
+            // 
+            // folderPage
+            // 
+            this.folderPage.Controls.Add(this.folderTree);
+            this.folderPage.Controls.Add(this.folderLabel);
+            this.folderPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.folderPage.Name = "getting_folders";
+            this.folderPage.TabIndex = 1;
+            // 
+            // folderTree
+            // 
+            this.folderTree.CheckBoxes = true;
+            this.folderTree.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.folderTree.ImageList = this.iconList;
+            this.folderTree.Name = "folderTree";
+            this.folderTree.TabIndex = 0;
+            this.folderTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTreeAfterCheck);
+            // 
+            // iconList
+            // 
+            this.iconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.iconList.ImageSize = new System.Drawing.Size(16, 16);
+            // 
+            // folderLabel
+            // 
+            this.folderLabel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.folderLabel.Name = "folderLabel";
+            this.folderLabel.Size = new System.Drawing.Size(726, 30);
+            this.folderLabel.Text = "Check the folders to back up:";
+            // 
+            // optionsPage
+            // 
+            this.optionsPage.Controls.Add(this.optionsLabel);
+            this.optionsPage.Controls.Add(this.exchangeRadio);
+            this.optionsPage.Controls.Add(this.imapRadio);
+            this.optionsPage.Controls.Add(this.pstRadio);
+            this.optionsPage.Controls.Add(this.officeRadio);
+            this.optionsPage.Controls.Add(this.fullBackupRadio);
+            this.optionsPage.Controls.Add(this.partialBackupRadio);
+            this.optionsPage.Controls.Add(this.emailLabel);
+            this.optionsPage.Controls.Add(this.emailTextBox);
+            this.optionsPage.Controls.Add(this.browseButton);
+            this.optionsPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.optionsPage.Name = "selectfolder";
+            this.optionsPage.TabIndex = 2;
+            // 
+            // optionsLabel
+            // 
+            this.optionsLabel.Location = new System.Drawing.Point(20, 20);
+            this.optionsLabel.Name = "optionsLabel";
+            this.optionsLabel.Size = new System.Drawing.Size(660, 20);
+            this.optionsLabel.Text = "Choose the version of the backup:";
+            // 
+            // exchangeRadio
+            // 
+            this.exchangeRadio.Location = new System.Drawing.Point(40, 50);
+            this.exchangeRadio.Name = "exchangeRadio";
+            this.exchangeRadio.Size = new System.Drawing.Size(200, 24);
+            this.exchangeRadio.TabIndex = 0;
+            this.exchangeRadio.Text = "2003";
+            this.exchangeRadio.CheckedChanged += new System.EventHandler(this.SelectModeOne);
+            // 
+            // imapRadio
+            // 
+            this.imapRadio.Location = new System.Drawing.Point(40, 80);
+            this.imapRadio.Name = "imapRadio";
+            this.imapRadio.Size = new System.Drawing.Size(200, 24);
+            this.imapRadio.TabIndex = 1;
+            this.imapRadio.Text = "2007";
+            this.imapRadio.CheckedChanged += new System.EventHandler(this.SelectModeTwo);
+            // 
+            // pstRadio
+            // 
+            this.pstRadio.Location = new System.Drawing.Point(40, 110);
+            this.pstRadio.Name = "pstRadio";
+            this.pstRadio.Size = new System.Drawing.Size(200, 24);
+            this.pstRadio.TabIndex = 2;
+            this.pstRadio.Text = "2010";
+            this.pstRadio.CheckedChanged += new System.EventHandler(this.SelectModeThree);
+            // 
+            // officeRadio
+            // 
+            this.officeRadio.Location = new System.Drawing.Point(40, 140);
+            this.officeRadio.Name = "officeRadio";
+            this.officeRadio.Size = new System.Drawing.Size(200, 24);
+            this.officeRadio.TabIndex = 3;
+            this.officeRadio.Text = "2013";
+            this.officeRadio.CheckedChanged += new System.EventHandler(this.SelectModeFour);
+            // 
+            // fullBackupRadio
+            // 
+            this.fullBackupRadio.Location = new System.Drawing.Point(40, 170);
+            this.fullBackupRadio.Name = "fullBackupRadio";
+            this.fullBackupRadio.Size = new System.Drawing.Size(200, 24);
+            this.fullBackupRadio.TabIndex = 4;
+            this.fullBackupRadio.Text = "2016";
+            this.fullBackupRadio.CheckedChanged += new System.EventHandler(this.SelectModeFive);
+            // 
+            // partialBackupRadio
+            // 
+            this.partialBackupRadio.Location = new System.Drawing.Point(40, 200);
+            this.partialBackupRadio.Name = "partialBackupRadio";
+            this.partialBackupRadio.Size = new System.Drawing.Size(200, 24);
+            this.partialBackupRadio.TabIndex = 5;
+            this.partialBackupRadio.Text = "2019";
+            this.partialBackupRadio.CheckedChanged += new System.EventHandler(this.SelectModeSix);
+            // 
+            // emailLabel
+            // 
+            this.emailLabel.Location = new System.Drawing.Point(20, 250);
+            this.emailLabel.Name = "emailLabel";
+            this.emailLabel.Size = new System.Drawing.Size(660, 20);
+            this.emailLabel.Text = "Backup destination:";
+            // 
+            // emailTextBox
+            // 
+            this.emailTextBox.Location = new System.Drawing.Point(20, 275);
+            this.emailTextBox.Name = "emailTextBox";
+            this.emailTextBox.ReadOnly = true;
+            this.emailTextBox.Size = new System.Drawing.Size(500, 20);
+            this.emailTextBox.TabIndex = 6;
+            // 
+            // browseButton
+            // 
+            this.browseButton.Location = new System.Drawing.Point(530, 272);
+            this.browseButton.Name = "browseButton";
+            this.browseButton.Size = new System.Drawing.Size(100, 26);
+            this.browseButton.TabIndex = 7;
+            this.browseButton.Text = "Browse...";
+            this.browseButton.Click += new System.EventHandler(this.BrowseFolderClick);
+            // 
+            // progressPage
+            // 
+            this.progressPage.Controls.Add(this.progressLabel);
+            this.progressPage.Controls.Add(this.OutputPathLabel);
+            this.progressPage.Controls.Add(this.FormatLabel);
+            this.progressPage.Controls.Add(this.CurrentFolderLabel);
+            this.progressPage.Controls.Add(this.ProgressLabel);
+            this.progressPage.Controls.Add(this.ProgressBar);
+            this.progressPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.progressPage.Name = "progressPage";
+            this.progressPage.TabIndex = 3;
+            // 
+            // progressLabel
+            // 
+            this.progressLabel.Location = new System.Drawing.Point(20, 20);
+            this.progressLabel.Name = "progressLabel";
+            this.progressLabel.Size = new System.Drawing.Size(660, 20);
+            this.progressLabel.Text = "Backing up the checked folders...";
+            // 
+            // OutputPathLabel
+            // 
+            this.OutputPathLabel.Location = new System.Drawing.Point(20, 50);
+            this.OutputPathLabel.Name = "OutputPathLabel";
+            this.OutputPathLabel.Size = new System.Drawing.Size(660, 20);
+            // 
+            // FormatLabel
+            // 
+            this.FormatLabel.Location = new System.Drawing.Point(20, 75);
+            this.FormatLabel.Name = "FormatLabel";
+            this.FormatLabel.Size = new System.Drawing.Size(660, 20);
+            // 
+            // CurrentFolderLabel
+            // 
+            this.CurrentFolderLabel.Location = new System.Drawing.Point(20, 100);
+            this.CurrentFolderLabel.Name = "CurrentFolderLabel";
+            this.CurrentFolderLabel.Size = new System.Drawing.Size(660, 20);
+            // 
+            // ProgressLabel
+            // 
+            this.ProgressLabel.Location = new System.Drawing.Point(20, 125);
+            this.ProgressLabel.Name = "ProgressLabel";
+            this.ProgressLabel.Size = new System.Drawing.Size(660, 20);
+            // 
+            // ProgressBar
+            // 
+            this.ProgressBar.Location = new System.Drawing.Point(20, 155);
+            this.ProgressBar.Name = "ProgressBar";
+            this.ProgressBar.Size = new System.Drawing.Size(660, 23);
+            // 
+            // summaryPage
+            // 
+            this.summaryPage.Controls.Add(this.finishedLabel);
+            this.summaryPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.summaryPage.Name = "summaryPage";
+            this.summaryPage.TabIndex = 4;
+            // 
+            // finishedLabel
+            // 
+            this.finishedLabel.Location = new System.Drawing.Point(20, 20);
+            this.finishedLabel.Name = "finishedLabel";
+            this.finishedLabel.Size = new System.Drawing.Size(660, 20);
+            this.finishedLabel.Text = "The backup is complete.";
+            // 
+            // buttonPanel
+            // 
+            this.buttonPanel.Controls.Add(this.backButton);
+            this.buttonPanel.Controls.Add(this.nextButton);
+            this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.buttonPanel.Name = "buttonPanel";
+            this.buttonPanel.Size = new System.Drawing.Size(726, 44);
+            this.buttonPanel.TabIndex = 2;
+            // 
+            // backButton
+            // 
+            this.backButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.backButton.Location = new System.Drawing.Point(520, 8);
+            this.backButton.Name = "backButton";
+            this.backButton.Size = new System.Drawing.Size(90, 28);
+            this.backButton.TabIndex = 0;
+            this.backButton.Text = "Back";
+            this.backButton.Click += new System.EventHandler(this.BackButtonClick);
+            // 
+            // nextButton
+            // 
+            this.nextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.nextButton.Location = new System.Drawing.Point(620, 8);
+            this.nextButton.Name = "nextButton";
+            this.nextButton.Size = new System.Drawing.Size(90, 28);
+            this.nextButton.TabIndex = 1;
+            this.nextButton.Text = "Next";
+            this.nextButton.Click += new System.EventHandler(this.NextButtonClick);
+            // 
+            // footerPanel
+            // 
+            this.footerPanel.Controls.Add(this.progressBar);
+            this.footerPanel.Controls.Add(this.percentLabel);
+            this.footerPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.footerPanel.Name = "footerPanel";
+            this.footerPanel.Size = new System.Drawing.Size(726, 32);
+            this.footerPanel.TabIndex = 3;
+            // 
+            // progressBar
+            // 
+            this.progressBar.Location = new System.Drawing.Point(10, 8);
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(200, 16);
+            // 
+            // percentLabel
+            // 
+            this.percentLabel.Location = new System.Drawing.Point(220, 8);
+            this.percentLabel.Name = "percentLabel";
+            this.percentLabel.Size = new System.Drawing.Size(200, 16);
+            this.percentLabel.Text = "0 % of CPU Usage";
+            // 
+            // Form1
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.ClientSize = new System.Drawing.Size(726, 647);
+            this.Controls.Add(this.wizard);
+            this.Controls.Add(this.buttonPanel);
+            this.Controls.Add(this.footerPanel);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "Form1";
+            this.Text = "Zoho Mail Backup Wizard";
+            this.Load += new System.EventHandler(this.Form1_load);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.wizard.ResumeLayout(false);
+            this.loginPage.ResumeLayout(false);
+            this.advancedGroup.ResumeLayout(false);
+            this.advancedGroup.PerformLayout();
+            this.folderPage.ResumeLayout(false);
+            this.optionsPage.ResumeLayout(false);
+            this.optionsPage.PerformLayout();
+            this.progressPage.ResumeLayout(false);
+            this.summaryPage.ResumeLayout(false);
+            this.buttonPanel.ResumeLayout(false);
+            this.footerPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
 
     }
 }
