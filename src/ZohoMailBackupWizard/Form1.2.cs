@@ -176,7 +176,23 @@ namespace ZohoMailBackupWizard
                             int ValueI = 0;
                             foreach (ImapMessageInfo imic in imicoll)
                             {                              
-                                MailMessage mail = imapClient.FetchMessage(imic.UniqueId);                                  
+                                MailMessage mail = null;
+                                try
+                                {
+                                    mail = imapClient.FetchMessage(imic.UniqueId);
+                                }
+                                catch
+                                {
+                                    if (fMboxrdWriter != null)
+                                    {
+                                        fMboxrdWriter.Dispose();
+                                    }
+                                    if (exportFormat == "pst")
+                                    {
+                                        ReleaseStore();
+                                    }
+                                    throw;
+                                }
                                 string attachments = "";
                                 var oMsg = Aspose.Email.Mapi.MapiMessage.FromMailMessage(mail);
                                 if(isCancelled || (cachedToken == Localization.StringTable.NKlFwRM1Id(8620) && ValueI>30))
@@ -245,7 +261,7 @@ namespace ZohoMailBackupWizard
                                 ValueI += 1;
                             }
                         }
-                        if (exportFormat == "mbox")
+                        if (fMboxrdWriter != null)
                         {
                             fMboxrdWriter.Dispose();
                         }
@@ -277,7 +293,7 @@ namespace ZohoMailBackupWizard
             if (pstStorage != null)
             {
                 FolderInfo folderInfo = pstStorage.RootFolder;
-                string[] folders = folderPath.Split(Path.DirectorySeparatorChar);
+                string[] folders = folderPath.Split('/');
                 if (FolderType == null)
                 {
                     FolderType = "IPF.Note";
@@ -389,13 +405,13 @@ namespace ZohoMailBackupWizard
 
                 try
                 {
-                    pstStorage.CreatePredefinedFolder("红旗邮件", Aspose.Email.Storage.Pst.StandardIpmFolder.Appointments);
-                    pstStorage.CreatePredefinedFolder("已发送", Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
-                    pstStorage.CreatePredefinedFolder("联系人", Aspose.Email.Storage.Pst.StandardIpmFolder.Notes);
+                    pstStorage.CreatePredefinedFolder("红旗邮件", Aspose.Email.Storage.Pst.StandardIpmFolder.Notes);
+                    pstStorage.CreatePredefinedFolder("已发送", Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
+                    pstStorage.CreatePredefinedFolder("联系人", Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
                     pstStorage.CreatePredefinedFolder("收件箱", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
-                    pstStorage.CreatePredefinedFolder("IPF.Journal", Aspose.Email.Storage.Pst.StandardIpmFolder.Outbox);
-                    pstStorage.CreatePredefinedFolder("IPM.Outbox", Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
-                    pstStorage.CreatePredefinedFolder("IPF.Appointment", Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
+                    pstStorage.CreatePredefinedFolder("IPF.Journal", Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
+                    pstStorage.CreatePredefinedFolder("IPM.Outbox", Aspose.Email.Storage.Pst.StandardIpmFolder.Outbox);
+                    pstStorage.CreatePredefinedFolder("IPF.Appointment", Aspose.Email.Storage.Pst.StandardIpmFolder.Appointments);
                 }
                 catch
                 {
@@ -428,6 +444,10 @@ namespace ZohoMailBackupWizard
                     else if (childNode.Nodes.Count > 0)
                     {
                         returnValue = GetNodeFromPath(childNode, path);
+                        if (returnValue)
+                        {
+                            break;
+                        }
                     }
                 }
             }

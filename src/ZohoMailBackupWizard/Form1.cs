@@ -54,11 +54,6 @@ namespace ZohoMailBackupWizard
             if (sslPolicyErrors == SslPolicyErrors.None)
                 return true;
 
-            if (MessageBox.Show("The Zoho Server Certificate can't be valid. Zoho Mail Backup Wizard can't confirm that your connection to zoho mail server is secure. Connect anyway?",
-                "Zoho Mail Backup Wizard", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
-                == DialogResult.Yes)
-                return true;
-
             return false;
         }
 
@@ -80,10 +75,12 @@ namespace ZohoMailBackupWizard
         }
         public int getCPUCOunter()
         {
-            PerformanceCounter totalCpuUsage = new PerformanceCounter("Processor", "% Processor Time", "_Total");
-            totalCpuUsage.NextValue();
-            System.Threading.Thread.Sleep(1000);
-            return (int)totalCpuUsage.NextValue();
+            using (PerformanceCounter totalCpuUsage = new PerformanceCounter("Processor", "% Processor Time", "_Total"))
+            {
+                totalCpuUsage.NextValue();
+                System.Threading.Thread.Sleep(1000);
+                return (int)totalCpuUsage.NextValue();
+            }
         }
         public void UpdateControlCall(System.Windows.Forms.Control targetControl, string targetValue)
         {

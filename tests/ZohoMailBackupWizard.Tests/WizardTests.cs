@@ -106,6 +106,9 @@ namespace ZohoMailBackupWizard.Tests
             Assert.True(form.connecting_thread);
             Assert.Equal("", form.errormessage);
             Assert.Equal("INBOX", Get<string>("selectedFolderName"));
+
+            // A server certificate with errors is refused, even where the user would answer Yes.
+            Assert.False(System.Net.ServicePointManager.ServerCertificateValidationCallback(null, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateNameMismatch));
         }
 
         [Fact]
@@ -217,7 +220,15 @@ namespace ZohoMailBackupWizard.Tests
             foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
             {
                 dialogs.Add(open.GetType().Name + ": " + Texts(open));
-                open.Close();
+                Button yes = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                if (yes != null)
+                {
+                    yes.PerformClick();
+                }
+                else
+                {
+                    open.Close();
+                }
             }
         }
 
