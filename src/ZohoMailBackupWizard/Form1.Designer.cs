@@ -18,9 +18,9 @@ namespace ZohoMailBackupWizard
         private System.Windows.Forms.Panel headerPanel;
         private System.Windows.Forms.Label titleLabel;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem openMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem saveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem registerMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpTopicsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem buyNowMenuItem;
         private System.Windows.Forms.Panel contentPanel;
         private AdvancedWizardControl.Wizard.AdvancedWizard wizard;
         private System.Windows.Forms.Button nextButton;
@@ -50,21 +50,21 @@ namespace ZohoMailBackupWizard
         private System.Windows.Forms.TableLayoutPanel optionsLayout;
         private System.Windows.Forms.PictureBox exchangeIcon;
         private System.Windows.Forms.PictureBox imapIcon;
-        private System.Windows.Forms.RadioButton exchangeRadio;
-        private System.Windows.Forms.RadioButton imapRadio;
+        private System.Windows.Forms.RadioButton version2003Radio;
+        private System.Windows.Forms.RadioButton version2007Radio;
         private System.Windows.Forms.PictureBox pstIcon;
-        private System.Windows.Forms.RadioButton pstRadio;
-        private System.Windows.Forms.RadioButton officeRadio;
+        private System.Windows.Forms.RadioButton version2010Radio;
+        private System.Windows.Forms.RadioButton version2013Radio;
         private System.Windows.Forms.PictureBox exportIcon;
-        private System.Windows.Forms.RadioButton fullBackupRadio;
+        private System.Windows.Forms.RadioButton version2016Radio;
         private System.Windows.Forms.PictureBox dataIcon;
         private System.Windows.Forms.PictureBox mailIcon;
-        private System.Windows.Forms.RadioButton partialBackupRadio;
+        private System.Windows.Forms.RadioButton version2019Radio;
         private System.Windows.Forms.Panel loginPanel;
-        private System.Windows.Forms.Label loginLabel;
+        private System.Windows.Forms.Label securityLabel;
         private System.Windows.Forms.Button loginButton;
-        private System.Windows.Forms.TextBox emailTextBox;
-        private System.Windows.Forms.Label emailLabel;
+        private System.Windows.Forms.TextBox destinationTextBox;
+        private System.Windows.Forms.Label destinationLabel;
         private System.Windows.Forms.Panel progressPanel;
         private System.Windows.Forms.Label progressLabel;
         private System.Windows.Forms.ProgressBar ProgressBar;
@@ -86,15 +86,15 @@ namespace ZohoMailBackupWizard
         private System.Windows.Forms.PictureBox errorIcon;
         private System.Windows.Forms.PictureBox doneIcon;
         private System.Windows.Forms.GroupBox credentialsGroup;
-        private System.Windows.Forms.TextBox passwordTextBox2;
+        private System.Windows.Forms.TextBox portTextBox;
         private System.Windows.Forms.Label passwordLabel;
         private System.Windows.Forms.Label serverLabel;
         private System.Windows.Forms.ComboBox securityComboBox;
-        private System.Windows.Forms.TextBox domainTextBox;
+        private System.Windows.Forms.TextBox serverTextBox;
         private System.Windows.Forms.Label domainLabel;
         private System.Windows.Forms.TextBox passwordTextBox;
-        private System.Windows.Forms.TextBox hostTextBox;
-        private System.Windows.Forms.Label hostLabel;
+        private System.Windows.Forms.TextBox emailAddressTextBox;
+        private System.Windows.Forms.Label portLabel;
         private System.Windows.Forms.Label userLabel;
         private System.Windows.Forms.Button connectButton;
         private System.Windows.Forms.GroupBox advancedGroup;
@@ -190,24 +190,24 @@ namespace ZohoMailBackupWizard
             this.components = new System.ComponentModel.Container();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.registerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.buyNowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpTopicsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wizard = new AdvancedWizardControl.Wizard.AdvancedWizard();
             this.loginPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
             this.advancedGroup = new System.Windows.Forms.GroupBox();
             this.userLabel = new System.Windows.Forms.Label();
-            this.hostTextBox = new System.Windows.Forms.TextBox();
+            this.emailAddressTextBox = new System.Windows.Forms.TextBox();
             this.passwordLabel = new System.Windows.Forms.Label();
             this.passwordTextBox = new System.Windows.Forms.TextBox();
-            this.loginLabel = new System.Windows.Forms.Label();
+            this.securityLabel = new System.Windows.Forms.Label();
             this.securityComboBox = new System.Windows.Forms.ComboBox();
             this.serverLabel = new System.Windows.Forms.Label();
-            this.domainTextBox = new System.Windows.Forms.TextBox();
-            this.hostLabel = new System.Windows.Forms.Label();
-            this.passwordTextBox2 = new System.Windows.Forms.TextBox();
+            this.serverTextBox = new System.Windows.Forms.TextBox();
+            this.portLabel = new System.Windows.Forms.Label();
+            this.portTextBox = new System.Windows.Forms.TextBox();
             this.connectButton = new System.Windows.Forms.Button();
             this.connectionStatusLabel = new System.Windows.Forms.Label();
             this.StatusLabel = new System.Windows.Forms.Label();
@@ -217,14 +217,14 @@ namespace ZohoMailBackupWizard
             this.folderLabel = new System.Windows.Forms.Label();
             this.optionsPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
             this.optionsLabel = new System.Windows.Forms.Label();
-            this.exchangeRadio = new System.Windows.Forms.RadioButton();
-            this.imapRadio = new System.Windows.Forms.RadioButton();
-            this.pstRadio = new System.Windows.Forms.RadioButton();
-            this.officeRadio = new System.Windows.Forms.RadioButton();
-            this.fullBackupRadio = new System.Windows.Forms.RadioButton();
-            this.partialBackupRadio = new System.Windows.Forms.RadioButton();
-            this.emailLabel = new System.Windows.Forms.Label();
-            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.version2003Radio = new System.Windows.Forms.RadioButton();
+            this.version2007Radio = new System.Windows.Forms.RadioButton();
+            this.version2010Radio = new System.Windows.Forms.RadioButton();
+            this.version2013Radio = new System.Windows.Forms.RadioButton();
+            this.version2016Radio = new System.Windows.Forms.RadioButton();
+            this.version2019Radio = new System.Windows.Forms.RadioButton();
+            this.destinationLabel = new System.Windows.Forms.Label();
+            this.destinationTextBox = new System.Windows.Forms.TextBox();
             this.browseButton = new System.Windows.Forms.Button();
             this.progressPage = new AdvancedWizardControl.WizardPages.AdvancedWizardPage();
             this.progressLabel = new System.Windows.Forms.Label();
@@ -266,36 +266,36 @@ namespace ZohoMailBackupWizard
             // toolsMenuItem
             // 
             this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.settingsMenuItem,
-            this.saveMenuItem});
+            this.registerMenuItem,
+            this.buyNowMenuItem});
             this.toolsMenuItem.Name = "toolsMenuItem";
             this.toolsMenuItem.Text = "&Tools";
             // 
-            // settingsMenuItem
+            // registerMenuItem
             // 
-            this.settingsMenuItem.Name = "settingsMenuItem";
-            this.settingsMenuItem.Text = "&Register...";
-            this.settingsMenuItem.Click += new System.EventHandler(this.RegisterLink_Click);
+            this.registerMenuItem.Name = "registerMenuItem";
+            this.registerMenuItem.Text = "&Register...";
+            this.registerMenuItem.Click += new System.EventHandler(this.RegisterLink_Click);
             // 
-            // saveMenuItem
+            // buyNowMenuItem
             // 
-            this.saveMenuItem.Name = "saveMenuItem";
-            this.saveMenuItem.Text = "&Buy Now";
-            this.saveMenuItem.Click += new System.EventHandler(this.buynow_btn_Click);
+            this.buyNowMenuItem.Name = "buyNowMenuItem";
+            this.buyNowMenuItem.Text = "&Buy Now";
+            this.buyNowMenuItem.Click += new System.EventHandler(this.buynow_btn_Click);
             // 
             // helpMenuItem
             // 
             this.helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.openMenuItem,
+            this.helpTopicsMenuItem,
             this.aboutMenuItem});
             this.helpMenuItem.Name = "helpMenuItem";
             this.helpMenuItem.Text = "&Help";
             // 
-            // openMenuItem
+            // helpTopicsMenuItem
             // 
-            this.openMenuItem.Name = "openMenuItem";
-            this.openMenuItem.Text = "&Help Topics";
-            this.openMenuItem.Click += new System.EventHandler(this.help_btn_Click);
+            this.helpTopicsMenuItem.Name = "helpTopicsMenuItem";
+            this.helpTopicsMenuItem.Text = "&Help Topics";
+            this.helpTopicsMenuItem.Click += new System.EventHandler(this.help_btn_Click);
             // 
             // aboutMenuItem
             // 
@@ -335,15 +335,15 @@ namespace ZohoMailBackupWizard
             // advancedGroup
             // 
             this.advancedGroup.Controls.Add(this.userLabel);
-            this.advancedGroup.Controls.Add(this.hostTextBox);
+            this.advancedGroup.Controls.Add(this.emailAddressTextBox);
             this.advancedGroup.Controls.Add(this.passwordLabel);
             this.advancedGroup.Controls.Add(this.passwordTextBox);
-            this.advancedGroup.Controls.Add(this.loginLabel);
+            this.advancedGroup.Controls.Add(this.securityLabel);
             this.advancedGroup.Controls.Add(this.securityComboBox);
             this.advancedGroup.Controls.Add(this.serverLabel);
-            this.advancedGroup.Controls.Add(this.domainTextBox);
-            this.advancedGroup.Controls.Add(this.hostLabel);
-            this.advancedGroup.Controls.Add(this.passwordTextBox2);
+            this.advancedGroup.Controls.Add(this.serverTextBox);
+            this.advancedGroup.Controls.Add(this.portLabel);
+            this.advancedGroup.Controls.Add(this.portTextBox);
             this.advancedGroup.Controls.Add(this.connectButton);
             this.advancedGroup.Location = new System.Drawing.Point(20, 20);
             this.advancedGroup.Name = "advancedGroup";
@@ -359,12 +359,12 @@ namespace ZohoMailBackupWizard
             this.userLabel.Size = new System.Drawing.Size(110, 20);
             this.userLabel.Text = "Email address:";
             // 
-            // hostTextBox
+            // emailAddressTextBox
             // 
-            this.hostTextBox.Location = new System.Drawing.Point(140, 30);
-            this.hostTextBox.Name = "hostTextBox";
-            this.hostTextBox.Size = new System.Drawing.Size(300, 20);
-            this.hostTextBox.TabIndex = 0;
+            this.emailAddressTextBox.Location = new System.Drawing.Point(140, 30);
+            this.emailAddressTextBox.Name = "emailAddressTextBox";
+            this.emailAddressTextBox.Size = new System.Drawing.Size(300, 20);
+            this.emailAddressTextBox.TabIndex = 0;
             // 
             // passwordLabel
             // 
@@ -381,12 +381,12 @@ namespace ZohoMailBackupWizard
             this.passwordTextBox.TabIndex = 1;
             this.passwordTextBox.UseSystemPasswordChar = true;
             // 
-            // loginLabel
+            // securityLabel
             // 
-            this.loginLabel.Location = new System.Drawing.Point(20, 103);
-            this.loginLabel.Name = "loginLabel";
-            this.loginLabel.Size = new System.Drawing.Size(110, 20);
-            this.loginLabel.Text = "Security:";
+            this.securityLabel.Location = new System.Drawing.Point(20, 103);
+            this.securityLabel.Name = "securityLabel";
+            this.securityLabel.Size = new System.Drawing.Size(110, 20);
+            this.securityLabel.Text = "Security:";
             // 
             // securityComboBox
             // 
@@ -409,26 +409,26 @@ namespace ZohoMailBackupWizard
             this.serverLabel.Size = new System.Drawing.Size(110, 20);
             this.serverLabel.Text = "IMAP server:";
             // 
-            // domainTextBox
+            // serverTextBox
             // 
-            this.domainTextBox.Location = new System.Drawing.Point(140, 135);
-            this.domainTextBox.Name = "domainTextBox";
-            this.domainTextBox.Size = new System.Drawing.Size(300, 20);
-            this.domainTextBox.TabIndex = 3;
+            this.serverTextBox.Location = new System.Drawing.Point(140, 135);
+            this.serverTextBox.Name = "serverTextBox";
+            this.serverTextBox.Size = new System.Drawing.Size(300, 20);
+            this.serverTextBox.TabIndex = 3;
             // 
-            // hostLabel
+            // portLabel
             // 
-            this.hostLabel.Location = new System.Drawing.Point(20, 173);
-            this.hostLabel.Name = "hostLabel";
-            this.hostLabel.Size = new System.Drawing.Size(110, 20);
-            this.hostLabel.Text = "Port:";
+            this.portLabel.Location = new System.Drawing.Point(20, 173);
+            this.portLabel.Name = "portLabel";
+            this.portLabel.Size = new System.Drawing.Size(110, 20);
+            this.portLabel.Text = "Port:";
             // 
-            // passwordTextBox2
+            // portTextBox
             // 
-            this.passwordTextBox2.Location = new System.Drawing.Point(140, 170);
-            this.passwordTextBox2.Name = "passwordTextBox2";
-            this.passwordTextBox2.Size = new System.Drawing.Size(100, 20);
-            this.passwordTextBox2.TabIndex = 4;
+            this.portTextBox.Location = new System.Drawing.Point(140, 170);
+            this.portTextBox.Name = "portTextBox";
+            this.portTextBox.Size = new System.Drawing.Size(100, 20);
+            this.portTextBox.TabIndex = 4;
             // 
             // connectButton
             // 
@@ -483,14 +483,14 @@ namespace ZohoMailBackupWizard
             // optionsPage
             // 
             this.optionsPage.Controls.Add(this.optionsLabel);
-            this.optionsPage.Controls.Add(this.exchangeRadio);
-            this.optionsPage.Controls.Add(this.imapRadio);
-            this.optionsPage.Controls.Add(this.pstRadio);
-            this.optionsPage.Controls.Add(this.officeRadio);
-            this.optionsPage.Controls.Add(this.fullBackupRadio);
-            this.optionsPage.Controls.Add(this.partialBackupRadio);
-            this.optionsPage.Controls.Add(this.emailLabel);
-            this.optionsPage.Controls.Add(this.emailTextBox);
+            this.optionsPage.Controls.Add(this.version2003Radio);
+            this.optionsPage.Controls.Add(this.version2007Radio);
+            this.optionsPage.Controls.Add(this.version2010Radio);
+            this.optionsPage.Controls.Add(this.version2013Radio);
+            this.optionsPage.Controls.Add(this.version2016Radio);
+            this.optionsPage.Controls.Add(this.version2019Radio);
+            this.optionsPage.Controls.Add(this.destinationLabel);
+            this.optionsPage.Controls.Add(this.destinationTextBox);
             this.optionsPage.Controls.Add(this.browseButton);
             this.optionsPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.optionsPage.Name = "selectfolder";
@@ -503,74 +503,74 @@ namespace ZohoMailBackupWizard
             this.optionsLabel.Size = new System.Drawing.Size(660, 20);
             this.optionsLabel.Text = "Choose the version of the backup:";
             // 
-            // exchangeRadio
+            // version2003Radio
             // 
-            this.exchangeRadio.Location = new System.Drawing.Point(40, 50);
-            this.exchangeRadio.Name = "exchangeRadio";
-            this.exchangeRadio.Size = new System.Drawing.Size(200, 24);
-            this.exchangeRadio.TabIndex = 0;
-            this.exchangeRadio.Text = "2003";
-            this.exchangeRadio.CheckedChanged += new System.EventHandler(this.SelectModeOne);
+            this.version2003Radio.Location = new System.Drawing.Point(40, 50);
+            this.version2003Radio.Name = "version2003Radio";
+            this.version2003Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2003Radio.TabIndex = 0;
+            this.version2003Radio.Text = "2003";
+            this.version2003Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2003);
             // 
-            // imapRadio
+            // version2007Radio
             // 
-            this.imapRadio.Location = new System.Drawing.Point(40, 80);
-            this.imapRadio.Name = "imapRadio";
-            this.imapRadio.Size = new System.Drawing.Size(200, 24);
-            this.imapRadio.TabIndex = 1;
-            this.imapRadio.Text = "2007";
-            this.imapRadio.CheckedChanged += new System.EventHandler(this.SelectModeTwo);
+            this.version2007Radio.Location = new System.Drawing.Point(40, 80);
+            this.version2007Radio.Name = "version2007Radio";
+            this.version2007Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2007Radio.TabIndex = 1;
+            this.version2007Radio.Text = "2007";
+            this.version2007Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2007);
             // 
-            // pstRadio
+            // version2010Radio
             // 
-            this.pstRadio.Location = new System.Drawing.Point(40, 110);
-            this.pstRadio.Name = "pstRadio";
-            this.pstRadio.Size = new System.Drawing.Size(200, 24);
-            this.pstRadio.TabIndex = 2;
-            this.pstRadio.Text = "2010";
-            this.pstRadio.CheckedChanged += new System.EventHandler(this.SelectModeThree);
+            this.version2010Radio.Location = new System.Drawing.Point(40, 110);
+            this.version2010Radio.Name = "version2010Radio";
+            this.version2010Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2010Radio.TabIndex = 2;
+            this.version2010Radio.Text = "2010";
+            this.version2010Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2010);
             // 
-            // officeRadio
+            // version2013Radio
             // 
-            this.officeRadio.Location = new System.Drawing.Point(40, 140);
-            this.officeRadio.Name = "officeRadio";
-            this.officeRadio.Size = new System.Drawing.Size(200, 24);
-            this.officeRadio.TabIndex = 3;
-            this.officeRadio.Text = "2013";
-            this.officeRadio.CheckedChanged += new System.EventHandler(this.SelectModeFour);
+            this.version2013Radio.Location = new System.Drawing.Point(40, 140);
+            this.version2013Radio.Name = "version2013Radio";
+            this.version2013Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2013Radio.TabIndex = 3;
+            this.version2013Radio.Text = "2013";
+            this.version2013Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2013);
             // 
-            // fullBackupRadio
+            // version2016Radio
             // 
-            this.fullBackupRadio.Location = new System.Drawing.Point(40, 170);
-            this.fullBackupRadio.Name = "fullBackupRadio";
-            this.fullBackupRadio.Size = new System.Drawing.Size(200, 24);
-            this.fullBackupRadio.TabIndex = 4;
-            this.fullBackupRadio.Text = "2016";
-            this.fullBackupRadio.CheckedChanged += new System.EventHandler(this.SelectModeFive);
+            this.version2016Radio.Location = new System.Drawing.Point(40, 170);
+            this.version2016Radio.Name = "version2016Radio";
+            this.version2016Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2016Radio.TabIndex = 4;
+            this.version2016Radio.Text = "2016";
+            this.version2016Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2016);
             // 
-            // partialBackupRadio
+            // version2019Radio
             // 
-            this.partialBackupRadio.Location = new System.Drawing.Point(40, 200);
-            this.partialBackupRadio.Name = "partialBackupRadio";
-            this.partialBackupRadio.Size = new System.Drawing.Size(200, 24);
-            this.partialBackupRadio.TabIndex = 5;
-            this.partialBackupRadio.Text = "2019";
-            this.partialBackupRadio.CheckedChanged += new System.EventHandler(this.SelectModeSix);
+            this.version2019Radio.Location = new System.Drawing.Point(40, 200);
+            this.version2019Radio.Name = "version2019Radio";
+            this.version2019Radio.Size = new System.Drawing.Size(200, 24);
+            this.version2019Radio.TabIndex = 5;
+            this.version2019Radio.Text = "2019";
+            this.version2019Radio.CheckedChanged += new System.EventHandler(this.SelectVersion2019);
             // 
-            // emailLabel
+            // destinationLabel
             // 
-            this.emailLabel.Location = new System.Drawing.Point(20, 250);
-            this.emailLabel.Name = "emailLabel";
-            this.emailLabel.Size = new System.Drawing.Size(660, 20);
-            this.emailLabel.Text = "Backup destination:";
+            this.destinationLabel.Location = new System.Drawing.Point(20, 250);
+            this.destinationLabel.Name = "destinationLabel";
+            this.destinationLabel.Size = new System.Drawing.Size(660, 20);
+            this.destinationLabel.Text = "Backup destination:";
             // 
-            // emailTextBox
+            // destinationTextBox
             // 
-            this.emailTextBox.Location = new System.Drawing.Point(20, 275);
-            this.emailTextBox.Name = "emailTextBox";
-            this.emailTextBox.ReadOnly = true;
-            this.emailTextBox.Size = new System.Drawing.Size(500, 20);
-            this.emailTextBox.TabIndex = 6;
+            this.destinationTextBox.Location = new System.Drawing.Point(20, 275);
+            this.destinationTextBox.Name = "destinationTextBox";
+            this.destinationTextBox.ReadOnly = true;
+            this.destinationTextBox.Size = new System.Drawing.Size(500, 20);
+            this.destinationTextBox.TabIndex = 6;
             // 
             // browseButton
             // 

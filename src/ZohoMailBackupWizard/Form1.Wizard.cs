@@ -153,7 +153,7 @@ namespace ZohoMailBackupWizard
             if (dlg_result == DialogResult.OK)
             {
                 outputPath = fdlg.SelectedPath;
-                emailTextBox.Text = outputPath;
+                destinationTextBox.Text = outputPath;
             }
         }
 
@@ -161,42 +161,42 @@ namespace ZohoMailBackupWizard
         /// Each option stores a year string. DisableButtonsAndShowPaths later shows it upper-cased
         /// in FormatLabel.
         /// </summary>
-        private void SelectModeOne(object sender, EventArgs e)
+        private void SelectVersion2003(object sender, EventArgs e)
         {
             exportFormat = "2003";
         }
 
-        private void SelectModeTwo(object sender, EventArgs e)
+        private void SelectVersion2007(object sender, EventArgs e)
         {
             exportFormat = "2007";
         }
 
-        private void SelectModeThree(object sender, EventArgs e)
+        private void SelectVersion2010(object sender, EventArgs e)
         {
             exportFormat = "2010";
         }
 
-        private void SelectModeFour(object sender, EventArgs e)
+        private void SelectVersion2013(object sender, EventArgs e)
         {
             exportFormat = "2013";
         }
 
-        private void SelectModeFive(object sender, EventArgs e)
+        private void SelectVersion2016(object sender, EventArgs e)
         {
             exportFormat = "2016";
         }
 
-        private void SelectModeSix(object sender, EventArgs e)
+        private void SelectVersion2019(object sender, EventArgs e)
         {
             exportFormat = "2019";
         }
 
         private void ValidateAndConnect(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(hostTextBox.Text))
+            if (string.IsNullOrEmpty(emailAddressTextBox.Text))
             {
                 MessageBox.Show("The imap server field is blank.", product.pd_title);
-                hostTextBox.Focus();
+                emailAddressTextBox.Focus();
                 return;
             }
             if (string.IsNullOrEmpty(passwordTextBox.Text))
@@ -205,10 +205,10 @@ namespace ZohoMailBackupWizard
                 passwordTextBox.Focus();
                 return;
             }
-            if (!IsValidEmail(hostTextBox.Text))
+            if (!IsValidEmail(emailAddressTextBox.Text))
             {
                 MessageBox.Show("The email is not a valid email address.", product.pd_title);
-                hostTextBox.Focus();
+                emailAddressTextBox.Focus();
                 return;
             }
             if (string.IsNullOrEmpty(securityComboBox.Text))
@@ -217,7 +217,7 @@ namespace ZohoMailBackupWizard
                 securityComboBox.Focus();
                 return;
             }
-            if (string.IsNullOrEmpty(passwordTextBox2.Text))
+            if (string.IsNullOrEmpty(portTextBox.Text))
             {
                 MessageBox.Show("The security type field is not selected.", product.pd_title);
                 securityComboBox.Focus();
@@ -228,7 +228,7 @@ namespace ZohoMailBackupWizard
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             connectionStatusLabel.Text = "Please wait for a second during access your mailbox folder!";
 
-            ConnectWithCredentials(hostTextBox.Text, passwordTextBox.Text, securityComboBox.Text, domainTextBox.Text, passwordTextBox2.Text);
+            ConnectWithCredentials(emailAddressTextBox.Text, passwordTextBox.Text, securityComboBox.Text, serverTextBox.Text, portTextBox.Text);
             // By now the wait loop has ended, either on success or because errormessage was filled
             // in.
             if (connecting_thread == false)
@@ -534,7 +534,7 @@ namespace ZohoMailBackupWizard
             wizard.ClickNext();
             int image_index = 15;
             userMailBoxFolder = new List<UserMailBoxFolder>();
-            TreeNode rootnode = folderTree.Nodes.Add(hostTextBox.Text, hostTextBox.Text, image_index, image_index);
+            TreeNode rootnode = folderTree.Nodes.Add(emailAddressTextBox.Text, emailAddressTextBox.Text, image_index, image_index);
 
             // The server is asked for the folder list again here rather than reusing imapFolders
             // from TryConnect.

@@ -172,7 +172,7 @@ namespace ZohoMailBackupWizard.Tests
             Directory.CreateDirectory(output);
             Connect("backup-pass");
             Get<TreeView>("folderTree").Nodes[0].Nodes["Work"].Nodes["Projects"].Checked = false;
-            Get<RadioButton>("partialBackupRadio").Checked = true;
+            Get<RadioButton>("version2019Radio").Checked = true;
             Set("outputPath", output);
 
             // The export ends by shell-opening the folder, which Mono cannot do.
@@ -205,11 +205,11 @@ namespace ZohoMailBackupWizard.Tests
 
         private void Connect(string password)
         {
-            Get<TextBox>("hostTextBox").Text = User;
+            Get<TextBox>("emailAddressTextBox").Text = User;
             Get<TextBox>("passwordTextBox").Text = password;
             Get<ComboBox>("securityComboBox").SelectedItem = "None";
-            Get<TextBox>("domainTextBox").Text = "127.0.0.1";
-            Get<TextBox>("passwordTextBox2").Text = "10143";
+            Get<TextBox>("serverTextBox").Text = "127.0.0.1";
+            Get<TextBox>("portTextBox").Text = "10143";
             int shown = dialogs.Count;
             Get<Button>("connectButton").PerformClick();
             WaitFor(() => dialogs.Count > shown || Get<TreeView>("folderTree").Nodes.Count > 0);
