@@ -193,7 +193,7 @@ namespace ZohoMailBackupWizard
                                     }
                                     throw;
                                 }
-                                string attachments = "";
+                                string subject = "";
                                 var oMsg = Aspose.Email.Mapi.MapiMessage.FromMailMessage(mail);
                                 if(isCancelled || (cachedToken == Localization.StringTable.NKlFwRM1Id(8620) && ValueI>30))
                                 {
@@ -226,7 +226,7 @@ namespace ZohoMailBackupWizard
                                                 fMboxrdWriter.WriteMessage(mail);
                                             }
                                         }
-                                        attachments = oMsg.Subject;
+                                        subject = oMsg.Subject;
                                         oMsg = null;
                                     }
                                     catch
@@ -239,7 +239,7 @@ namespace ZohoMailBackupWizard
                                     {
                                         try
                                         {
-                                            ProgressLabel.Text = "导入进度： " + ValueI.ToString() + "/" + imicoll.Count.ToString() + ": " + attachments + Localization.StringTable.NKlFwRM1Id(18134);
+                                            ProgressLabel.Text = "导入进度： " + ValueI.ToString() + "/" + imicoll.Count.ToString() + ": " + subject + Localization.StringTable.NKlFwRM1Id(18134);
                                             ProgressBar.Value = ValueI;
                                         }
                                         catch
@@ -251,7 +251,7 @@ namespace ZohoMailBackupWizard
                                 {
                                     try
                                     {
-                                        ProgressLabel.Text = "导入进度： " + ValueI.ToString() + "/" + imicoll.Count.ToString() + ": " + attachments + Localization.StringTable.NKlFwRM1Id(18134);
+                                        ProgressLabel.Text = "导入进度： " + ValueI.ToString() + "/" + imicoll.Count.ToString() + ": " + subject + Localization.StringTable.NKlFwRM1Id(18134);
                                         ProgressBar.Value = ValueI;
                                     }
                                     catch
@@ -429,7 +429,7 @@ namespace ZohoMailBackupWizard
             }
         }
         
-        public bool GetNodeFromPath(TreeNode node, string path)
+        public bool IsNodeCheckedAtPath(TreeNode node, string path)
         {
             bool returnValue = false;
             try
@@ -443,7 +443,7 @@ namespace ZohoMailBackupWizard
                     }
                     else if (childNode.Nodes.Count > 0)
                     {
-                        returnValue = GetNodeFromPath(childNode, path);
+                        returnValue = IsNodeCheckedAtPath(childNode, path);
                         if (returnValue)
                         {
                             break;

@@ -113,7 +113,7 @@ namespace ZohoMailBackupWizard
         private string productKey;
         private string activationCode;
         private string registeredName;
-        private string machineId;
+        private string password;
         public System.Collections.Generic.List<UserMailBoxFolder> userMailBoxFolder;
         public System.Collections.Generic.List<UserMailBox> userMailBox;
         private System.Collections.Generic.List<char> filenameChars;
@@ -134,13 +134,13 @@ namespace ZohoMailBackupWizard
         public System.Collections.Generic.List<string> MailBoxList;
         private Aspose.Email.Clients.Imap.ImapClient imapClient;
         private Microsoft.Exchange.WebServices.Data.ExchangeService exchangeService;
-        private string exchangeUrl;
+        private string securityType;
         private string host;
-        private string imapUser;
+        private string port;
         private Aspose.Email.Clients.Imap.ImapFolderInfoCollection imapFolders;
         private string selectedFolderName;
         private Aspose.Email.Clients.Imap.ImapFolderInfo selectedImapFolder;
-        private Form1.ControlTextSetter exportHandler;
+        private Form1.ControlTextSetter controlTextSetter;
         private System.Threading.Timer refreshTimer;
         private System.DateTime startTime;
         private System.TimeSpan elapsed;

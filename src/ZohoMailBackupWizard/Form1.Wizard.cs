@@ -231,7 +231,7 @@ namespace ZohoMailBackupWizard
             ConnectWithCredentials(emailAddressTextBox.Text, passwordTextBox.Text, securityComboBox.Text, serverTextBox.Text, portTextBox.Text);
             // By now the wait loop has ended, either on success or because errormessage was filled
             // in.
-            if (connecting_thread == false)
+            if (IsConnected == false)
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
                 connectionStatusLabel.Text = "";
@@ -266,27 +266,27 @@ namespace ZohoMailBackupWizard
             LoadFoldersOnUiThread();
         }
 
-        private void ConnectWithCredentials(string username, string password, string securityType, string domain, String port)
+        private void ConnectWithCredentials(string username, string password, string securityType, string server, String port)
         {
             // The thread entry point takes no parameters, so the arguments are parked in fields
             // here. ConnectInBackground reads them back and passes them to TryConnect in its own
             // order.
             this.username = username;
-            this.machineId = password;
-            this.exchangeUrl = securityType;
-            this.host = domain;
-            this.imapUser = port;
+            this.password = password;
+            this.securityType = securityType;
+            this.host = server;
+            this.port = port;
             errormessage = "";
             // Reset before starting the thread so the wait loop below cannot see a flag left over
             // from an earlier attempt.
-            connecting_thread = false;
+            IsConnected = false;
             Thread T = new Thread(ConnectInBackground);
             T.Start();
             // Blocks the UI thread until the connect thread finishes, but pumps messages with
             // DoEvents. TryConnect marshals status and error updates to this thread with Invoke,
             // so without the pumping those calls could not complete. The loop ends when
-            // connecting_thread turns true or errormessage becomes non-empty.
-            while (!connecting_thread)
+            // IsConnected turns true or errormessage becomes non-empty.
+            while (!IsConnected)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
@@ -304,14 +304,14 @@ namespace ZohoMailBackupWizard
 
                 // The result is written to the same flag the UI thread polls. Together with
                 // errormessage, this is how the waiting loop learns the outcome.
-                connecting_thread = TryConnect(username, machineId, host, exchangeUrl, imapUser);
+                IsConnected = TryConnect(username, password, host, securityType, port);
 
             }
             catch { }
         }
         private bool TryConnect(string userName, string password, string server, string securityType, string port)
         {
-            connecting_thread = false;
+            IsConnected = false;
             try
             {
                 imapClient = new Aspose.Email.Clients.Imap.ImapClient();
@@ -385,7 +385,7 @@ namespace ZohoMailBackupWizard
                         StatusLabel.Text = "Backup Connected";
                     }
                     // Set only after folders were listed and the connected status was shown.
-                    connecting_thread = true;
+                    IsConnected = true;
                 }
                 catch (Exception exx)
                 {
@@ -404,7 +404,7 @@ namespace ZohoMailBackupWizard
                         errormessage = exx.Message;
                         StatusLabel.Text = "Error " + exx.Message;
                     }
-                    connecting_thread = false;
+                    IsConnected = false;
                 }
             }
             catch (Exception ex)
@@ -422,9 +422,9 @@ namespace ZohoMailBackupWizard
                     errormessage = ex.Message;
                     StatusLabel.Text = "Error " + ex.Message;
                 }
-                connecting_thread = false;
+                IsConnected = false;
             }
-            return connecting_thread;
+            return IsConnected;
         }
         private void OnWizardCancel(object sender, EventArgs e)
         {
@@ -512,7 +512,7 @@ namespace ZohoMailBackupWizard
         /// <summary>
         /// Returns true only when the certificate chain and name produced no policy errors.
         /// </summary>
-        private static bool AcceptAllCertificates(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        private static bool AcceptValidCertificates(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
         }

@@ -21,7 +21,7 @@ namespace ZohoMailBackupWizard
 {
     public partial class Form1 : Form
     {
-        public bool connecting_thread
+        public bool IsConnected
         {
             get
             {
@@ -36,7 +36,7 @@ namespace ZohoMailBackupWizard
         public Form1()
         {
             InitializeComponent();
-            this.exportHandler = new ControlTextSetter(this.UpdateControlCall);
+            this.controlTextSetter = new ControlTextSetter(this.UpdateControlCall);
             CalculateCPuUsage();
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             Run();
@@ -70,8 +70,8 @@ namespace ZohoMailBackupWizard
         private void UpdateCpuUsage(object state)
         {
             int cpuCounter = getCPUCOunter();
-            exportHandler.Invoke(progressBar, cpuCounter.ToString());
-            exportHandler.Invoke(percentLabel, cpuCounter.ToString() + " % of CPU Usage");
+            controlTextSetter.Invoke(progressBar, cpuCounter.ToString());
+            controlTextSetter.Invoke(percentLabel, cpuCounter.ToString() + " % of CPU Usage");
         }
         public int getCPUCOunter()
         {
@@ -88,7 +88,7 @@ namespace ZohoMailBackupWizard
             {
                 try
                 {
-                    targetControl.Invoke(this.exportHandler, new object[] { targetControl, targetValue });
+                    targetControl.Invoke(this.controlTextSetter, new object[] { targetControl, targetValue });
                 }
                 catch (Exception ex)
                 {
@@ -495,7 +495,7 @@ namespace ZohoMailBackupWizard
 
             if (pgname == "login")
             {
-                if (connecting_thread == false)
+                if (IsConnected == false)
                 {
                     args.AllowPageChange = false;
                     return;

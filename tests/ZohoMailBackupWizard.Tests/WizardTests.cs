@@ -94,16 +94,16 @@ namespace ZohoMailBackupWizard.Tests
         public void ConnectListsTheFoldersOrReportsTheServerError()
         {
             Connect("wrong-pass");
-            Assert.False(form.connecting_thread);
+            Assert.False(form.IsConnected);
             Assert.Contains("Authentication failed", form.errormessage);
             Assert.StartsWith("MessageBoxForm", dialogs[1]);
 
             Call("ConnectWithCredentials", User, "backup-pass", "None", "127.0.0.1", "no-port");
-            Assert.False(form.connecting_thread);
+            Assert.False(form.IsConnected);
             Assert.NotEmpty(form.errormessage);
 
             Connect("backup-pass");
-            Assert.True(form.connecting_thread);
+            Assert.True(form.IsConnected);
             Assert.Equal("", form.errormessage);
             Assert.Equal("INBOX", Get<string>("selectedFolderName"));
 
