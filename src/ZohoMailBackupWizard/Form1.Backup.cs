@@ -84,13 +84,9 @@ namespace ZohoMailBackupWizard
                         string folder = mailFolder.FolderNode.FullPath;
                         folder = folder.Replace(username, "");
                         folder = folder.Replace("/", Path.DirectorySeparatorChar.ToString());
-                        folder = folder.Replace("/", Path.DirectorySeparatorChar.ToString());
-                        folder = folder.Replace("/", Path.DirectorySeparatorChar.ToString());
-                        folder = folder.Replace("/", @"/");
                         folder = folder.Replace(@"\", @"/");
                         var reg = new Regex("(?i)^/");
-                        var str = reg.Replace(folder, "");
-                        folder = str;
+                        folder = reg.Replace(folder, "");
     
                         if (exportFormat == "pst")
                         {
@@ -502,11 +498,9 @@ namespace ZohoMailBackupWizard
                         string[] Names = TreeNoteName.Split('/');
                         if (Names.Count() > 1)
                         {
-                            int NamesLength = Names.Count() - 1;
-                            TreeNoteName = Names[NamesLength];
+                            TreeNoteName = Names[Names.Count() - 1];
                         }
-                        int Index = 0;
-                        Index = GetFolderImageIndex(TreeNoteName, "");
+                        int Index = GetFolderImageIndex(TreeNoteName, "");
                         var mailFolderTreeNode = mailFolderTreeNodeColl.Nodes.Add(TreeNoteName, TreeNoteName, Index, Index);
                         mailBoxFolder.FolderNode = mailFolderTreeNode;
                         mailBoxFolder.folder = subFolder;

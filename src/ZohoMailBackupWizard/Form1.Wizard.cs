@@ -547,7 +547,6 @@ namespace ZohoMailBackupWizard
 
                 UserMailBoxFolder usermailfolder = new UserMailBoxFolder();
                 usermailfolder.folder = folder;
-                usermailfolder.FolderPath = "";
                 usermailfolder.FolderName = folder.Name;
                 usermailfolder.FolderNode = root;
                 usermailfolder.FolderPath = root.FullPath;

@@ -61,7 +61,7 @@ namespace ZohoMailBackupWizard
         {
             try
             {
-                refreshTimer = new System.Threading.Timer(new TimerCallback(UpdateCpuUsage), null, 000, 1000);
+                refreshTimer = new System.Threading.Timer(new TimerCallback(UpdateCpuUsage), null, 0, 1000);
             }
             catch (Exception ex)
             {
@@ -101,12 +101,11 @@ namespace ZohoMailBackupWizard
             }
             if (targetControl.GetType() == typeof(ProgressBar))
             {
-                ProgressBar pbarThreadCpuUsage = new ProgressBar();
-                pbarThreadCpuUsage = ((ProgressBar)targetControl);
+                ProgressBar pbarThreadCpuUsage = (ProgressBar)targetControl;
                 int val = Convert.ToInt32(targetValue);
                 if (val >= pbarThreadCpuUsage.Minimum && val <= pbarThreadCpuUsage.Maximum)
                 {
-                    pbarThreadCpuUsage.Value = Convert.ToInt32(targetValue);
+                    pbarThreadCpuUsage.Value = val;
                 }
             }
         }
